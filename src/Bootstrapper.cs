@@ -4,5 +4,5 @@ internal sealed class Bootstrapper
     /// The static constructor runs once, before the first use of this type, so startup work happens
     /// exactly then.
     /// </summary>
-    static Bootstrapper() => AppStartup.RuntimeBootstrap.rFS();
+    static Bootstrapper() => Startup.StartupHook.Prepare();
 }
