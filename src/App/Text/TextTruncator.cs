@@ -21,19 +21,19 @@ namespace App.Text
         /// </summary>
         private static double GetBackslashWidth()
         {
-            if (backslashWidth == 0) backslashWidth = MeasureText("\\", 12, 96).Width;
+            if (backslashWidth == 0) backslashWidth = MeasureText("\\", 12, 1).Width;
             return backslashWidth;
         }
 
         private static double GetEllipsisWidth()
         {
-            if (ellipsisWidth == 0) ellipsisWidth = MeasureText("…", 12, 96).Width;
+            if (ellipsisWidth == 0) ellipsisWidth = MeasureText("…", 12, 1).Width;
             return ellipsisWidth;
         }
 
         /// <summary>
         /// Empty or whitespace text and widths under one pixel give an empty string. All measuring
-        /// uses Segoe UI at 12 at 96 pixels per dip, so maxWidth must be in that scale.
+        /// uses Segoe UI at 12 at one pixel per dip, so maxWidth must be in that scale.
         /// </summary>
         public static string TruncateToWidth(string text, double maxWidth, bool isPath = false)
         {
@@ -44,7 +44,7 @@ namespace App.Text
             double[] charWidths = new double[text.Length];
             // The whole string is measured once first, so text that already fits skips the
             // per-character pass.
-            if (MeasureText(text, 12, 96).Width <= maxWidth)
+            if (MeasureText(text, 12, 1).Width <= maxWidth)
             {
                 return text;
             }
@@ -58,7 +58,7 @@ namespace App.Text
             double maxHeight = 0;
             for (int i = 0; i < text.Length; i++)
             {
-                Size charSize = MeasureText(text[i].ToString(), 12, 96);
+                Size charSize = MeasureText(text[i].ToString(), 12, 1);
                 charWidths[i] = charSize.Width;
                 totalWidth += charSize.Width;
                 if (charSize.Height > maxHeight)
@@ -91,6 +91,7 @@ namespace App.Text
                 middle = 5 + reserve;
             int leftEnd = middle - 1;
             int rightStart = middle + 1;
+            width -= charWidths[leftEnd] + charWidths[middle];
             int step = 0;
             // The ellipsis is counted from the start, since every truncated result contains one.
             width += GetEllipsisWidth();
@@ -103,7 +104,7 @@ namespace App.Text
                 if (remaining < 4)
                 {
                     for (int i = 0; i < remaining; i++)
-                        width += charWidths[leftEnd + i + 1] - charWidths[(charWidths.Length - 1) - i];
+                        width += charWidths[leftEnd + i] - charWidths[(charWidths.Length - 1) - i];
 
 
                     leftEnd += remaining;
@@ -120,21 +121,15 @@ namespace App.Text
                         width -= charWidths[leftEnd];
                         continue;
                     }
+                    width -= charWidths[rightStart];
                     rightStart++;
-                    if (rightStart < charWidths.Length)
-                    {
-                        width -= charWidths[rightStart];
-                    }
                     continue;
                 }
                 // Once the left part is down to its minimum, only the right side keeps shrinking.
                 if (rightStart < charWidths.Length)
                 {
+                    width -= charWidths[rightStart];
                     rightStart++;
-                    if (rightStart < charWidths.Length - 1)
-                    {
-                        width -= charWidths[rightStart];
-                    }
                     continue;
                 }
                 leftEnd--;
@@ -155,13 +150,13 @@ namespace App.Text
 
         public static Size MeasureText(string text, double fontSize, double pixelsPerDip)
         {
-            if (string.IsNullOrWhiteSpace(text))
+            if (string.IsNullOrEmpty(text))
             {
                 return new Size(0, 0);
             }
             FormattedText formattedText = new FormattedText(text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface("Segoe UI"), fontSize, Brushes.Black, null, TextFormattingMode.Display, pixelsPerDip);
 
-            return new Size(formattedText.Width, formattedText.Height);
+            return new Size(formattedText.WidthIncludingTrailingWhitespace, formattedText.Height);
         }
     }
 }
