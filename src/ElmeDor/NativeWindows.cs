@@ -50,9 +50,8 @@ namespace ElmeDor
 			WindowInterop.WindowInfo info = new WindowInterop.WindowInfo();
 			info.Size = (uint)Marshal.SizeOf(typeof(WindowInterop.WindowInfo));
 			uint threadId = Win32Api.GetWindowThreadProcessId(hwnd, out _);
-			// ContextHandle stands where GUITHREADINFO has hwndActive.
 			return Win32Api.GetForegroundWindow() == hwnd && Win32Api.GetGUIThreadInfo(threadId, ref info)
-				&& info.ContextHandle == hwnd;
+				&& info.ActiveHandle == hwnd;
 		}
 	}
 

@@ -12,12 +12,12 @@ namespace WindowInterop
         /// </summary>
         public uint Size;
         public uint Flags;
-        public nint ContextHandle;
-        public nint ParentHandle;
-        public nint OwnerHandle;
-        public nint ChildHandle;
-        public nint TopHandle;
         public nint ActiveHandle;
-        public RECT Bounds;
+        public nint FocusHandle;
+        public nint CaptureHandle;
+        public nint MenuOwnerHandle;
+        public nint MoveSizeHandle;
+        public nint CaretHandle;
+        public RECT CaretBounds;
     }
 }
