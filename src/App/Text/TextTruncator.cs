@@ -58,7 +58,7 @@ namespace App.Text
             double maxHeight = 0;
             for (int i = 0; i < text.Length; i++)
             {
-                Size charSize = MeasureText(text[i].ToString(), 12, 1);
+                Size charSize = MeasureText(text[i].ToString(), fontSize, 1);
                 charWidths[i] = charSize.Width;
                 totalWidth += charSize.Width;
                 if (charSize.Height > maxHeight)
